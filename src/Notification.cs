@@ -14,7 +14,7 @@ public class Notification : MonoBehaviour
 	{
 		// Each start adds new reminders on top of any scheduled earlier, and nothing here cancels
 		// them. The pairs give staggered delays, such as 2 and 15 hours.
-		switch (UnityEngine.Random.Range(0,10)){ 
+		switch (UnityEngine.Random.Range(0,11)){ 
 		
 		case 0:
 			ScheduleCustom("LETS DO IT!","TRAIN AGAIN ON THE GYM!",TimeSpan.FromHours(8.0));

@@ -9,7 +9,7 @@ public class reklam : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		images = new GameObject[] {image0, image1,image2,image3};
-		int rnd =  Random.Range(0, 3);
+		int rnd =  Random.Range(0, 4);
 		// Only the chosen image is activated. The others keep whatever active state the scene
 		// gives them.
 		images[rnd].SetActive( true );

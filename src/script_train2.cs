@@ -197,11 +197,11 @@ public class script_train2 : MonoBehaviour
         }
         if (scriptDatas.cucc == 3 && scriptDatas.cuccmennyi > 0) {
         	upgrade += 3;
-        	energyboost = -5;
+        	energyboost = 5;
         }
         if (scriptDatas.cucc == 4 && scriptDatas.cuccmennyi > 0) {
         	upgrade += 3;
-        	energyboost = -5;
+        	energyboost = 5;
         	fatboost = 5;
         }
 
