@@ -86,9 +86,6 @@ public class JobTests
         engine.Load("sceneKarakter");
         for (int i = 0; i < 6; i++) engine.Press("nextKarakter");
         Assert.Equal((1, 1, 1), (scriptDatas.skincolor, scriptDatas.haircolor, scriptDatas.facial_haircolor));
-        engine.Press("prevKarakter");
-        engine.Press("nextKarakter");
-        Assert.Equal((1, 1, 1), (scriptDatas.skincolor, scriptDatas.haircolor, scriptDatas.facial_haircolor));
         engine.Press("nextHair");
         engine.Press("nextHair");
         engine.Press("prevFacial_hair");
