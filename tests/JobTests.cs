@@ -325,6 +325,7 @@ public class JobTests
         Train(5);
         TapThroughSet();
         Assert.Equal((5, 45, 25), (scriptDatas.ubody, scriptDatas.energy, scriptDatas.fat));
+        Assert.Equal(new Quaternion(0, 0, 0, 1), engine.objects["gosulyzo"].transform.rotation);
     }
 
     [Fact]
