@@ -1,4 +1,4 @@
-// The start: a short console program that plays the engine's part. It loads the game's scenes,
+// A short console program that plays the engine's part. It loads the game's scenes,
 // wires each script's inspector references, calls Start, runs frames and presses buttons.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): a plain stand-in that lets the game's scripts run
-// outside the engine. Only the members that src/ and the start call are here.
+// Stand-in for the Unity engine (UnityEngine) that lets the game's scripts run outside the
+// engine. Only the members that src/ and example/ call are here.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -9,13 +9,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job, through the start's scene loading, then the rules the jobs rest on.</summary>
-public class JobTests
+/// <summary>Plays the game through the example's scene loading, then checks the rules behind it.</summary>
+public class GameTests
 {
     readonly Engine engine = new Engine();
 
     // Each test gets its own PlayerPrefs file and the game's starting values.
-    public JobTests()
+    public GameTests()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt"));
         Advertisement.result = ShowResult.Finished;
