@@ -235,29 +235,29 @@ public class scriptHUD : MonoBehaviour {
 	/// Int formatting already adds the minus sign, so only positives get a +. Zero shows 0%.
 	/// Setting the flag mid-animation does not restart it.
 	/// </summary>
-	public static void MuscleUp(int text){
-		if(text > 0){
-			txtMusclePlus.text = "+"+text+"%";
+	public static void MuscleUp(int change){
+		if(change > 0){
+			txtMusclePlus.text = "+"+change+"%";
 		}else{
-			txtMusclePlus.text = text+"%";
+			txtMusclePlus.text = change+"%";
 		}
 		muscle_up = true;
 	}
 
-	public static void EnergyUp(int text){
-		if(text > 0){
-			txtEnergyPlus.text = "+"+text+"%";
+	public static void EnergyUp(int change){
+		if(change > 0){
+			txtEnergyPlus.text = "+"+change+"%";
 		}else{
-			txtEnergyPlus.text = text+"%";
+			txtEnergyPlus.text = change+"%";
 		}
 		energy_up = true;
 	}
 
-	public static void FatUp(int text){
-		if(text > 0){
-			txtFatPlus.text = "+"+text+"%";
+	public static void FatUp(int change){
+		if(change > 0){
+			txtFatPlus.text = "+"+change+"%";
 		}else{
-			txtFatPlus.text = text+"%";
+			txtFatPlus.text = change+"%";
 		}
 		fat_up = true;
 	}
