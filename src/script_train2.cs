@@ -261,14 +261,14 @@ public class script_train2 : MonoBehaviour
 	    // Menu 1 leaves the dumbbell where it is; menu 4 moves it without resetting rotation.
 	    if (scriptDatas.menu == 5) {
 	        gosulyzo.transform.localPosition = new Vector3(-79f, 151f, 0);
-	        gosulyzo.transform.rotation = new Quaternion(0,0,0,1);
+	        gosulyzo.transform.rotation = Quaternion.identity;
 	    }
 	    else if (scriptDatas.menu == 4) {
 	        gosulyzo.transform.localPosition = new Vector3(-259f, 86f, 0);
 	    }
 	    else if (scriptDatas.menu != 1) {
 	        gosulyzo.transform.localPosition = new Vector3(-37f, -172f, 0);
-	        gosulyzo.transform.rotation = new Quaternion(0,0,0,1);
+	        gosulyzo.transform.rotation = Quaternion.identity;
 	    }
 	}
 

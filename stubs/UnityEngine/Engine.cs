@@ -53,7 +53,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 localPosition;
-        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion rotation = Quaternion.identity;
     }
 
     public class RectTransform : Transform
@@ -85,6 +85,7 @@ namespace UnityEngine
     {
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
     }
 
     public struct Color
